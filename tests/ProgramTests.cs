@@ -14,7 +14,8 @@ namespace Backer.Tests
         public void mainWritesRootHostThenEachAliasOnce()
         {
             String folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(folder, "lib", "apache2", "conf", "extra"));
+            String extra = Path.Combine(folder, "lib", "apache2", "conf", "extra");
+            Directory.CreateDirectory(extra);
             Directory.SetCurrentDirectory(folder);
             StringWriter output = new StringWriter();
             Console.SetOut(output);
@@ -22,7 +23,7 @@ namespace Backer.Tests
             Program.Main(new[] { "shop", "/srv/shop", "blog", "/srv/blog", "shop", "/srv/other" });
 
             Assert.Equal("shop: added\nblog: added\nshop: already registered\n", output.ToString().Replace("\r\n", "\n"));
-            String conf = File.ReadAllText(Path.Combine(folder, "lib", "apache2", "conf", "extra", "httpd-vhosts.conf"));
+            String conf = File.ReadAllText(Path.Combine(extra, "httpd-vhosts.conf"));
             Assert.StartsWith("<VirtualHost *:80> \r\n", conf);
             Assert.Contains("Alias /shop \"/srv/shop/\"", conf);
             Assert.Contains("Alias /blog \"/srv/blog/\"", conf);
